@@ -24,7 +24,6 @@ public class GameController : UnityEngine.MonoBehaviour
 	    int y;
 	    UnityEngine.Vector3 pos;
 	    UnityEngine.Quaternion rot;
-	    bool matchValue;
 	    // The countdown and elapsed time only advance during play.
 	    if(!gameOver)
 	    {
@@ -63,89 +62,88 @@ public class GameController : UnityEngine.MonoBehaviour
 	        // The countdown is reloaded before the tier below is recomputed, so a changed interval
 	        // takes effect one spawn later.
 	        timeToSpawn = timeToSpawnReset;
-	        matchValue = true;
-	        // matchValue is always true, so each test means "timer >= N". Thresholds are checked
+	        // Each test means "timer >= N". Thresholds are checked
 	        // from highest down, so the first match wins. For example, timer 95 gives 0.4 s and
 	        // timer 25 gives 1.5 s. Below 10 s no branch matches and the previous interval stays.
-	        if(matchValue == !(timer < 300))
+	        if(!(timer < 300))
 	        {
 	            timeToSpawnReset = 0.1F;
 	        }
 	        else
 	        {
-	            if(matchValue == !(timer < 200))
+	            if(!(timer < 200))
 	            {
 	                timeToSpawnReset = 0.15F;
 	            }
 	            else
 	            {
-	                if(matchValue == !(timer < 150))
+	                if(!(timer < 150))
 	                {
 	                    timeToSpawnReset = 0.2F;
 	                }
 	                else
 	                {
-	                    if(matchValue == !(timer < 125))
+	                    if(!(timer < 125))
 	                    {
 	                        timeToSpawnReset = 0.25F;
 	                    }
 	                    else
 	                    {
-	                        if(matchValue == !(timer < 100))
+	                        if(!(timer < 100))
 	                        {
 	                            timeToSpawnReset = 0.3F;
 	                        }
 	                        else
 	                        {
-	                            if(matchValue == !(timer < 90))
+	                            if(!(timer < 90))
 	                            {
 	                                timeToSpawnReset = 0.4F;
 	                            }
 	                            else
 	                            {
-	                                if(matchValue == !(timer < 80))
+	                                if(!(timer < 80))
 	                                {
 	                                    timeToSpawnReset = 0.5F;
 	                                }
 	                                else
 	                                {
-	                                    if(matchValue == !(timer < 70))
+	                                    if(!(timer < 70))
 	                                    {
 	                                        timeToSpawnReset = 0.6F;
 	                                    }
 	                                    else
 	                                    {
-	                                        if(matchValue == !(timer < 60))
+	                                        if(!(timer < 60))
 	                                        {
 	                                            timeToSpawnReset = 0.7F;
 	                                        }
 	                                        else
 	                                        {
-	                                            if(matchValue == !(timer < 50))
+	                                            if(!(timer < 50))
 	                                            {
 	                                                timeToSpawnReset = 0.8F;
 	                                            }
 	                                            else
 	                                            {
-	                                                if(matchValue == !(timer < 40))
+	                                                if(!(timer < 40))
 	                                                {
 	                                                    timeToSpawnReset = 0.9F;
 	                                                }
 	                                                else
 	                                                {
-	                                                    if(matchValue == !(timer < 30))
+	                                                    if(!(timer < 30))
 	                                                    {
 	                                                        timeToSpawnReset = 1;
 	                                                    }
 	                                                    else
 	                                                    {
-	                                                        if(matchValue == !(timer < 20))
+	                                                        if(!(timer < 20))
 	                                                        {
 	                                                            timeToSpawnReset = 1.5F;
 	                                                        }
 	                                                        else
 	                                                        {
-	                                                            if(matchValue == !(timer < 10))
+	                                                            if(!(timer < 10))
 	                                                            {
 	                                                                timeToSpawnReset = 2;
 	                                                            }
