@@ -39,14 +39,12 @@ public class GameController : UnityEngine.MonoBehaviour
 	        timeToSpawn = timeToSpawnReset;
 	        timer = 0;
 	        gameOverText.SetActive(true);
-	        float scoreX = 0.5F;
 	        // Vector3 is a struct, so the position is copied, edited and written back.
 	        UnityEngine.Vector3 scorePos = scoreObj.position;
-	        scorePos.x = scoreX;
+	        scorePos.x = 0.5F;
 	        scoreObj.position = scorePos;
-	        float scoreY = 0.15F;
 	        scorePos = scoreObj.position;
-	        scorePos.y = scoreY;
+	        scorePos.y = 0.15F;
 	        scoreObj.position = scorePos;
 	    }
 	    if(!(timeToSpawn > 0))
