@@ -60,9 +60,9 @@ public class GameController : UnityEngine.MonoBehaviour
 	        // The countdown is reloaded before the tier below is recomputed, so a changed interval
 	        // takes effect one spawn later.
 	        timeToSpawn = timeToSpawnReset;
-	        // Each test means "timer >= N". Thresholds are checked
-	        // from highest down, so the first match wins. For example, timer 95 gives 0.4 s and
-	        // timer 25 gives 1.5 s. Below 10 s no branch matches and the previous interval stays.
+	        // Each test means "timer >= N". Thresholds are checked from highest down, so the first
+	        // match wins. For example, timer 95 gives 0.4 s and timer 25 gives 1.5 s. Below 10 s no
+	        // branch matches and the previous interval stays.
 	        if(!(timer < 300))
 	        {
 	            timeToSpawnReset = 0.1F;
